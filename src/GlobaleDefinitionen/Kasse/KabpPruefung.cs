@@ -1,0 +1,23 @@
+namespace GlobaleDefinitionen.Kasse
+{
+  /// <summary>
+  /// Prüfung für <see cref="Kabp">Kassenzettel-Positionen</see>
+  /// </summary>
+  public class KabpPruefung : PruefungBasis<Kabp>
+  {
+    /// <summary>
+    /// Führt spezifische Pürfungen für eine Abbildung aus.
+    /// </summary>
+    /// <param name="element">Abzubildender Wert</param>
+    /// <param name="propertyName">Zu prüfendes Feld</param>
+    /// <returns>Fehlermeldung, wenn Wert ungültig</returns>
+    public override FehlerObjekt FuehrePruefungenDurch(Kabp element, string propertyName)
+    {
+      // No checks are made for Kabp yet, so an empty FehlerObjekt is returned and every field is
+      // reported as valid.
+      var result = new FehlerObjekt();
+
+      return result;
+    }
+  }
+}

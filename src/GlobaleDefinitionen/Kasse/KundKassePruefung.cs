@@ -1,0 +1,23 @@
+namespace GlobaleDefinitionen.Kasse
+{
+  /// <summary>
+  /// Prüfung für <see cref="KundKasse">Kunden</see>
+  /// </summary>
+  public class KundKassePruefung : PruefungBasis<KundKasse>
+  {
+    /// <summary>
+    /// Führt spezifische Pürfungen für eine Abbildung aus.
+    /// </summary>
+    /// <param name="element">Abzubildender Wert</param>
+    /// <param name="propertyName">Zu prüfendes Feld</param>
+    /// <returns>Fehlermeldung, wenn Wert ungültig</returns>
+    public override FehlerObjekt FuehrePruefungenDurch(KundKasse element, string propertyName)
+    {
+      // No checks are made for KundKasse yet, so an empty FehlerObjekt is returned and every field
+      // is reported as valid.
+      var result = new FehlerObjekt();
+
+      return result;
+    }
+  }
+}

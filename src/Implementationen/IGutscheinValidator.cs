@@ -1,0 +1,9 @@
+using GlobaleDefinitionen;
+
+namespace Implementationen
+{
+	public interface IGutscheinValidator
+	{
+		FehlerObjekt Validate(Guts guts);
+	}
+}
