@@ -1,6 +1,5 @@
 using System.ServiceModel;
 
-using GlobaleDefinitionen.Frage;
 
 namespace GlobaleDefinitionen.Kasse
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using GlobaleDefinitionen.Interfaces;
 using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen.Kasse

@@ -563,14 +563,14 @@ namespace Implementationen.Kasse
 
       private List<Filterkriterium> _FilterFuerOptionsNummer()
       {
-         return Filterkriterium.FilterkriterienFuer<Opti>(Filtertyp.Normal, Operator.Gleich, o => o.opti_option, _ZuSpeicherndeOption.opti_option);
+         return Filterkriterium.FilterkriterienFuer<OptiKasse>(Filtertyp.Normal, Operator.Gleich, o => o.opti_option, _ZuSpeicherndeOption.opti_option);
       }
 
       private Filterkriterium _FilterFuerUserId()
       {
          // Produces a SelectIn list such as "0,12" for editor 12, so that both the general row and
          // the editor's row are loaded.
-         return Filterkriterium.FilterkriteriumFuer<Opti>(Filtertyp.Normal, Operator.SelectIn, o => o.opti_userid, 0 + "," + _ServerParameter.Editor.ToString(CultureInfo.InvariantCulture));
+         return Filterkriterium.FilterkriteriumFuer<OptiKasse>(Filtertyp.Normal, Operator.SelectIn, o => o.opti_userid, 0 + "," + _ServerParameter.Editor.ToString(CultureInfo.InvariantCulture));
       }
    }
 }

@@ -588,7 +588,7 @@ namespace ElvoNex.Datenzugriff.Kasse
             adre_kategorie = _ErmittleWert<byte>(datensatz, "adre_kategorie"),
             adre_firma = _ErmittleWert<string>(datensatz, "adre_firma"),
             adre_firma2 = _ErmittleWert<string>(datensatz, "adre_firma2"),
-            Status = GlobaleDefinitionen.ElementStatus.Original
+            Status = GlobaleDefinitionen.ElementStatus.Unveraendert
          };
       }
 

@@ -2,11 +2,8 @@
 using System;
 using System.Data;
 
-using ElvoNex.Datenbank.Basis;
 using ElvoNex.Datenzugriff;
-using ElvoNex.GlobaleDefinitionen.Kasse.Basis;
 using GlobaleDefinitionen.Kasse;
-using GlobaleDefinitionen.Fehler;
 using GlobaleDefinitionen;
 #endregion
 

@@ -1,4 +1,4 @@
-using ElvoNex.GlobaleDefinitionen;
+using GlobaleDefinitionen;
 using System;
 using System.Data;
 
@@ -187,7 +187,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 , guts_mwst = this._ErmittleWert<bool>(datensatz, "guts_mwst")
 , guts_startwert = this._ErmittleWert<decimal>(datensatz, "guts_startwert")
 , guts_gutscheintyp = this._ErmittleWert<byte>(datensatz, "guts_gutscheintyp")
-, Status = ElementStatus.Original,			};
+, Status = ElementStatus.Unveraendert,			};
 
 			return element;
 		}

@@ -1,4 +1,4 @@
-using ElvoNex.GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen.Kasse;
 using System;
 using System.Data;
 
@@ -111,7 +111,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 , kabk_key_kdap = this._ErmittleWert<int?>(datensatz, "kabk_key_kdap")
 , kabk_bonendsumme_storno = this._ErmittleWert<decimal?>(datensatz, "kabk_bonendsumme_storno")
 , kabk_rabatt_betrag_storno = this._ErmittleWert<decimal?>(datensatz, "kabk_rabatt_betrag_storno")
-, Status = ElvoNex.GlobaleDefinitionen.ElementStatus.Original,			};
+, Status = GlobaleDefinitionen.ElementStatus.Unveraendert,			};
 
 			return element;
 		}

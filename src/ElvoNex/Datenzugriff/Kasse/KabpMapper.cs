@@ -130,7 +130,7 @@ SELECT * FROM dbo.kabp
                 kabp_gwv = this._ErmittleWert<bool>(datensatz, "kabp_gwv"),
                 kabp_mwst_typ = this._ErmittleWert<short>(datensatz, "kabp_mwst_typ"),
                 kabp_basispreis = this._ErmittleWert<decimal>(datensatz, "kabp_basispreis"),
-                Status = ElementStatus.Geladen
+                Status = ElementStatus.Unveraendert
             };
 
             // The new object is marked as loaded, so that later saving can tell it apart from an

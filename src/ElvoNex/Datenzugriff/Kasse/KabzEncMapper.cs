@@ -1,7 +1,4 @@
-using ElvoNex.GlobaleDefinitionen.Basis;
-using ElvoNex.GlobaleDefinitionen.Basis.Backend;
-using ElvoNex.GlobaleDefinitionen.Kasse;
-using ElvoNex.GlobaleDefinitionen.Kasse.Backend;
+using GlobaleDefinitionen.Kasse;
 using ElvoNex.Backend.Basis;
 
 namespace ElvoNex.Datenzugriff.Kasse

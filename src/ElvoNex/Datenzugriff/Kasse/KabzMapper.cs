@@ -1,9 +1,6 @@
 using ElvoNex.Backend.Basis;
-using ElvoNex.GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen.Basis;
-using ElvoNex.GlobaleDefinitionen.Basis.Backend;
-using ElvoNex.GlobaleDefinitionen.Kasse;
-using ElvoNex.GlobaleDefinitionen.Kasse.Backend;
+using GlobaleDefinitionen;
+using GlobaleDefinitionen.Kasse;
 using ElvoNex.Resourcen;
 using System;
 using System.Data;

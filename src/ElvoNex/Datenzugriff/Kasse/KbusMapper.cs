@@ -1,7 +1,7 @@
 namespace ElvoNex.Datenzugriff.Kasse
 {
-    using ElvoNex.GlobaleDefinitionen;
-    using ElvoNex.GlobaleDefinitionen.Kasse;
+    using GlobaleDefinitionen;
+    using GlobaleDefinitionen.Kasse;
     using ElvoNex.Kasse.Basis;
     using System.Data;
 
@@ -89,7 +89,7 @@ WHERE kbus_mandant = @Mandant
         /// gehören (die in Wern ungleich null sein müssen), belegt sind
         /// </summary>
         /// <param name="element">zu prüfendes Element</param>
-        protected override void _PruefeSchluesselFelder(ElvoNex.GlobaleDefinitionen.Kasse.Kbus element)
+        protected override void _PruefeSchluesselFelder(GlobaleDefinitionen.Kasse.Kbus element)
         {
             // Only the string part of the key is checked here, because the numeric key parts are
             // value types and can never be null.
@@ -133,11 +133,11 @@ WHERE kbus_mandant = @Mandant
         /// </summary>
         /// <param name="datensatz">Datensatz, aus dem ein Datentransferobjekt erzeugt werden soll</param>
         /// <returns>Datentransferobjekt</returns>
-        public override ElvoNex.GlobaleDefinitionen.Kasse.Kbus ErzeugeDatenObjektAus(System.Data.IDataRecord datensatz)
+        public override GlobaleDefinitionen.Kasse.Kbus ErzeugeDatenObjektAus(System.Data.IDataRecord datensatz)
         {
             // Each column name must match the select list, and the generic type must match the
             // column's database type (for example byte for kbus_mandant and kbus_status).
-            ElvoNex.GlobaleDefinitionen.Kasse.Kbus DatenObjekt = new ElvoNex.GlobaleDefinitionen.Kasse.Kbus()
+            GlobaleDefinitionen.Kasse.Kbus DatenObjekt = new GlobaleDefinitionen.Kasse.Kbus()
             {
                 kbus_mandant = this._ErmittleWert<byte>(datensatz, "kbus_mandant"),
                 kbus_key_fili = this._ErmittleWert<int>(datensatz, "kbus_key_fili"),
@@ -151,7 +151,7 @@ WHERE kbus_mandant = @Mandant
                 kbus_editdat = this._ErmittleWert<System.DateTime>(datensatz, "kbus_editdat"),
                 kbus_anlagedatum = this._ErmittleWert<System.DateTime>(datensatz, "kbus_anlagedatum"),
                 
-                Status = ElementStatus.Gelesen
+                Status = ElementStatus.Unveraendert
             };
 
             return DatenObjekt;
@@ -162,7 +162,7 @@ WHERE kbus_mandant = @Mandant
         /// </summary>
         /// <param name="element">zu speicherndes Element</param>
         /// <returns>Parameterliste</returns>
-        protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(ElvoNex.GlobaleDefinitionen.Kasse.Kbus element)
+        protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(GlobaleDefinitionen.Kasse.Kbus element)
         {
             // One list serves both insert and update, so it holds every parameter either statement
             // references.
@@ -187,7 +187,7 @@ WHERE kbus_mandant = @Mandant
         /// </summary>
         /// <param name="element">zu löschendes Element</param>
         /// <returns>Parameterliste</returns>
-        protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(ElvoNex.GlobaleDefinitionen.Kasse.Kbus element)
+        protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(GlobaleDefinitionen.Kasse.Kbus element)
         {
             // Exactly the six key parameters used by _SqlSelectEinen and _SqlDelete.
             return new IDataParameter[]
@@ -205,11 +205,11 @@ WHERE kbus_mandant = @Mandant
         /// Prüft die fachlichen Bedingungen für das gelieferte Element und gibt die ggf. entstandenen Fehlermeldungen zurück.
         /// </summary>
         /// <param name="element">zu prüfendes Element</param>
-        protected override void _SetzeAktuelleFehlermeldungenFuer(ElvoNex.GlobaleDefinitionen.Kasse.Kbus element)
+        protected override void _SetzeAktuelleFehlermeldungenFuer(GlobaleDefinitionen.Kasse.Kbus element)
         {
             // Validation result replaces any earlier messages, so AktualisiereStatusFuer later
             // reports the state of the last checked element.
-            AktuelleFehlermeldungen = new KbusPruefung().Pruefe((ElvoNex.GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KbusPruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
         }
 
         #endregion

@@ -1,8 +1,8 @@
 namespace ElvoNex.Datenzugriff.Kasse
 {
     using ElvoNex.Backend.Basis;
-    using ElvoNex.GlobaleDefinitionen;
-    using ElvoNex.GlobaleDefinitionen.Kasse;
+    using GlobaleDefinitionen;
+    using GlobaleDefinitionen.Kasse;
     using System;
     using System.Data;
 
@@ -141,7 +141,7 @@ namespace ElvoNex.Datenzugriff.Kasse
                 kdap_deleditor = this._ErmittleWert<short?>(datensatz, "kdap_deleditor"),
                 kdap_deldat = this._ErmittleWert<System.DateTime?>(datensatz, "kdap_deldat"),
 
-                Status = ElementStatus.Gelesen
+                Status = ElementStatus.Unveraendert
             };
 
             return DatenObjekt;
@@ -200,7 +200,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         /// <param name="element">zu prüfendes Element</param>
         protected override void _SetzeAktuelleFehlermeldungenFuer(KdapKasse element)
         {
-            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((ElvoNex.GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
         }
 
         #endregion

@@ -1,7 +1,7 @@
 namespace ElvoNex.Datenzugriff.Kasse
 {
-    using ElvoNex.GlobaleDefinitionen;
-    using ElvoNex.GlobaleDefinitionen.Kasse;
+    using GlobaleDefinitionen;
+    using GlobaleDefinitionen.Kasse;
     using System.Data;
 
     /// <summary>
@@ -229,7 +229,7 @@ SELECT kdap_mandant
                 kdap_deleditor = this._ErmittleWert<short?>(datensatz, "kdap_deleditor"),
                 kdap_deldat = this._ErmittleWert<System.DateTime?>(datensatz, "kdap_deldat"),
                 
-                Status = ElementStatus.Gelesen
+                Status = ElementStatus.Unveraendert
             };
 
             return DatenObjekt;
@@ -287,7 +287,7 @@ SELECT kdap_mandant
         /// <param name="element">zu prüfendes Element</param>
         protected override void _SetzeAktuelleFehlermeldungenFuer(KdapKasse element)
         {
-            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((ElvoNex.GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
         }
 
         #endregion

@@ -1,6 +1,6 @@
 using System.Data;
-using ElvoNex.GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen;
+using GlobaleDefinitionen.Kasse;
 using ElvoNex.Backend.Basis;
 
 namespace ElvoNex.Datenzugriff.Kasse

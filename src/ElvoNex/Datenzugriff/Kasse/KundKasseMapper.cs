@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using ElvoNex.GlobaleDefinitionen;
-using ElvoNex.GlobaleDefinitionen.Kasse;
+using GlobaleDefinitionen;
+using GlobaleDefinitionen.Kasse;
 
 namespace ElvoNex.Datenzugriff.Kasse
 {
@@ -364,7 +364,7 @@ SELECT kund_mandant,
 
             // The loaded object is marked unchanged so that nothing counts as pending to save
             // until a field is edited.
-            element.Status = ElvoNex.GlobaleDefinitionen.ElementStatus.VORHANDEN_UNVERAENDERT;
+            element.Status = GlobaleDefinitionen.ElementStatus.Unveraendert;
 
             return element;
         }

@@ -135,7 +135,7 @@ namespace ElvoNex.Datenzugriff.Kasse
             opti_wert = _ErmittleWert<String>(datensatz, "opti_wert"),
             opti_editor = _ErmittleWert<Int16>(datensatz, "opti_editor"),
             opti_editdat = _ErmittleWert<DateTime>(datensatz, "opti_editdat"),
-            Status = ElementStatus.NichtGeaendert
+            Status = ElementStatus.Unveraendert
          };
       }
 

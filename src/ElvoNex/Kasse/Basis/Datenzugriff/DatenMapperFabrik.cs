@@ -5,7 +5,7 @@ using ElvoNex.Backend.Basis;
 
 using GD = GlobaleDefinitionen;
 using GlobaleDefinitionen.Kasse;
-using Implementationen;
+using Implementationen.Kasse;
 using System;
 
 namespace ElvoNex.Kasse.Basis.Datenzugriff
@@ -82,7 +82,7 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
             {
                 if (!_DbVerschluesselt.HasValue)
                 {
-                    var imp = new OptiImplementation();
+                    var imp = new OptiKasseImplementation();
                     imp.InitialisiereImplementation(dbZugriff);
                     // This changes the caller's serverParameter as a side effect, so the caller's
                     // Mandant is 1 afterwards. The option is always read for Mandant 1, whatever

@@ -1,0 +1,11 @@
+using System.Data.Common;
+
+namespace ElvoNex.Datenzugriff
+{
+    public class DbZugriff : IDbZugriff
+    {
+        public string StandardConnectionString { get; set; }
+
+        public DbProviderFactory Fabrik { get; set; }
+    }
+}

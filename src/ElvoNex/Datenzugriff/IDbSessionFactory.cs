@@ -1,0 +1,10 @@
+namespace ElvoNex.Datenzugriff
+{
+    /// <summary>
+    /// Vom Aufrufer übergeben: liefert den Datenbankzugriff, mit dem ein Service ohne InitialisiereImplementation arbeitet.
+    /// </summary>
+    public interface IDbSessionFactory
+    {
+        IDbZugriff ErzeugeDbZugriff();
+    }
+}

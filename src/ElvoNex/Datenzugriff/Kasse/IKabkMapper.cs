@@ -1,0 +1,8 @@
+using GlobaleDefinitionen.Kasse;
+
+namespace ElvoNex.Datenzugriff.Kasse
+{
+    public interface IKabkMapper : IDatenMapper<Kabk>
+    {
+    }
+}

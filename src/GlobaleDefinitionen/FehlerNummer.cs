@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Die Nummer eines Fehlers.
+    /// </summary>
+    public enum FehlerNummer
+    {
+        KeinFehler
+    }
+}

@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace GlobaleDefinitionen.Kasse
+{
+    [ServiceContract]
+    public interface IKabzService : IImplementation<Kabz>
+    {
+    }
+}
