@@ -33,7 +33,7 @@ namespace GlobaleDefinitionen
 
         public byte guts_mandant { get { return _guts_mandant; } set { CheckPropertyChanged("guts_mandant", ref _guts_mandant, ref value); } }
 
-        [StringLaenge(20)]
+        [StringLaenge(30)]
         public string guts_nummer { get { return _guts_nummer; } set { CheckPropertyChanged("guts_nummer", ref _guts_nummer, ref value); } }
 
         public int guts_key_fili { get { return _guts_key_fili; } set { CheckPropertyChanged("guts_key_fili", ref _guts_key_fili, ref value); } }
@@ -74,7 +74,7 @@ namespace GlobaleDefinitionen
 
         public short? guts_gesperrt_von { get { return _guts_gesperrt_von; } set { CheckPropertyChanged("guts_gesperrt_von", ref _guts_gesperrt_von, ref value); } }
 
-        [StringLaenge(250)]
+        [StringLaenge(254)]
         public string guts_bemerkung { get { return _guts_bemerkung; } set { CheckPropertyChanged("guts_bemerkung", ref _guts_bemerkung, ref value); } }
 
         public bool? guts_fuer_verkauf { get { return _guts_fuer_verkauf; } set { CheckPropertyChanged("guts_fuer_verkauf", ref _guts_fuer_verkauf, ref value); } }

@@ -71,12 +71,14 @@ namespace ElvoNex.Datenzugriff
         }
 
         /// <summary>
-        /// Die Kurzliste; ein Element enthält nur die Spalten, die ihr Statement liest.
+        /// Die Kurzliste; ein Element enthält nur die Spalten, die ihr Statement liest. Ein Mapper ohne eigene
+        /// Kurzliste listet wie _SqlSelectAlle ohne Filter.
         /// </summary>
         public ObservableCollection<T> HoleKurzliste(ServerParameter serverParameter)
         {
             _PruefeServerParameter(serverParameter);
-            return _HoleElementeFuer(serverParameter, _SqlSelectKurzliste, new[] { Abfragen.ErzeugeParameter("@Mandant", serverParameter.Mandant) });
+            var parameter = new List<IDataParameter> { Abfragen.ErzeugeParameter("@Mandant", serverParameter.Mandant) };
+            return _HoleElementeFuer(serverParameter, _ErgaenzeWhere(_SqlSelectKurzliste ?? _SqlSelectAlle, null, parameter), parameter.ToArray());
         }
 
         /// <summary>

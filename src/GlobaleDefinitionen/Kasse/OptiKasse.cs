@@ -327,8 +327,7 @@ namespace GlobaleDefinitionen.Kasse
     public override bool IstGueltig()
     {
       // An empty opti_pcname passes this check, only null fails it, whereas name, type and value
-      // must be non-empty; any status other than Unveraendert also counts as invalid, so a
-      // modified but complete option is reported invalid.
+      // must be non-empty; only a new option counts as valid, as this check guards its insert.
       return
         !(
           opti_option <= 0
@@ -337,7 +336,7 @@ namespace GlobaleDefinitionen.Kasse
           || string.IsNullOrEmpty(opti_typ)
           || !_OptionstypIstGueltig(opti_typ)
           || string.IsNullOrEmpty(opti_wert)
-          || !Status.Equals(ElementStatus.Unveraendert));
+          || !Status.Equals(ElementStatus.Neu));
     }
 
     /// <summary>

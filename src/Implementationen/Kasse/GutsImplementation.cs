@@ -63,9 +63,10 @@ namespace Implementationen.Kasse
                 for (var i = 0; i < gutscheine.Anzahl; i++)
                 {
                     // Each voucher starts at status 0 with the full Wert as its created amount and
-                    // the register's KassID as branch key.
+                    // the register's KassID as branch key, under the caller's Mandant.
                     var gut = new Guts
                     {
+                        guts_mandant = parameter.Mandant,
                         guts_betrag_erstellt = gutscheine.Wert,
                         guts_erzeugt = DateTime.Now,
                         guts_erzeugt_von = 0,

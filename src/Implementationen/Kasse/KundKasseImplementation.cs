@@ -39,11 +39,15 @@ namespace Implementationen.Kasse
         }
 
         /// <summary>
-        /// This constructor leaves the address and contact services null, so HoleKundenDaten and
-        /// InitialisiereImplementation would throw on them.
+        /// The address and contact services are created here and share the access of the session
+        /// factory.
         /// </summary>
         public KundKasseImplementation(IKundKasseMapper mapper, IDbSessionFactory sessionFactory) : base(mapper, sessionFactory)
         {
+            _AdreKasseImplementation = new AdreKasseImplementation();
+            _KdapKasseImplementation = new KdapKasseImplementation();
+            _AdreKasseImplementation.InitialisiereImplementation(_DbZugriff);
+            _KdapKasseImplementation.InitialisiereImplementation(_DbZugriff);
         }
 
         /// <summary>
@@ -146,7 +150,7 @@ namespace Implementationen.Kasse
         /// </summary>
         private void _UebernehmeParameter(byte mandant, int? keyKund)
         {
-            _ServerParameter = new ServerParameter();
+            _ServerParameter = new ServerParameter { Mandant = mandant };
             _KeyKund = keyKund ?? 0;
             _Mandant = mandant;
         }

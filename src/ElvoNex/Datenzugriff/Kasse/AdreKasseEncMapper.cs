@@ -206,6 +206,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 
             // Deleting only needs the key columns, none of which are encrypted.
             _SqlDelete = _DefiniereSqlDeleteStatement(_PlatzhalterTabelleAdre);
+            _SqlDeleteFuerFilter = _DefiniereSqlDeleteFuerFilterStatement(_PlatzhalterTabelleAdre);
         }
         #endregion
 

@@ -84,11 +84,9 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
                 {
                     var imp = new OptiKasseImplementation();
                     imp.InitialisiereImplementation(dbZugriff);
-                    // This changes the caller's serverParameter as a side effect, so the caller's
-                    // Mandant is 1 afterwards. The option is always read for Mandant 1, whatever
-                    // Mandant the caller has.
-                    serverParameter.Mandant = 1;
-                    _DbVerschluesselt = imp.HoleBoolWertMitDefault(serverParameter, 5010, false);
+                    // The option is always read for Mandant 1, whatever Mandant the caller has; the
+                    // caller's serverParameter stays as it is.
+                    _DbVerschluesselt = imp.HoleBoolWertMitDefault(new ServerParameter { Mandant = 1, Editor = serverParameter.Editor, UserId = serverParameter.UserId }, 5010, false);
                 }
                 return (bool)_DbVerschluesselt;
             }
