@@ -13,7 +13,6 @@ namespace SqlServerStandIn
     {
         private readonly MySqlCommand _inner = new MySqlCommand();
         private SqlServerStandInConnection _connection;
-        private SqlServerStandInTransaction _transaction;
         private string _commandText = "";
 
         public override string CommandText
@@ -54,15 +53,7 @@ namespace SqlServerStandIn
 
         protected override DbParameterCollection DbParameterCollection => _inner.Parameters;
 
-        protected override DbTransaction DbTransaction
-        {
-            get => _transaction;
-            set
-            {
-                _transaction = (SqlServerStandInTransaction)value;
-                _inner.Transaction = _transaction?.Inner;
-            }
-        }
+        protected override DbTransaction DbTransaction { get; set; }
 
         public override void Cancel() => _inner.Cancel();
 
@@ -85,36 +76,7 @@ namespace SqlServerStandIn
         private T Execute<T>(Func<T> execute)
         {
             _inner.CommandText = CommandType == CommandType.Text ? SqlTranslator.Translate(_commandText) : _commandText;
-            try
-            {
-                return execute();
-            }
-            catch (MySqlException)
-            {
-                // MariaDB stops a batch at the failing statement; SQL Server goes on to the
-                // batch's CLOSE SYMMETRIC KEY statements, so run those here.
-                CloseKeysAfterFailure();
-                throw;
-            }
-        }
-
-        private void CloseKeysAfterFailure()
-        {
-            string close = SqlTranslator.CloseKeyStatements(_commandText);
-            if (close.Length == 0 || _inner.Connection?.State != ConnectionState.Open)
-            {
-                return;
-            }
-            try
-            {
-                using (var command = new MySqlCommand(close, _inner.Connection, _inner.Transaction))
-                {
-                    command.ExecuteNonQuery();
-                }
-            }
-            catch (MySqlException)
-            {
-            }
+            return execute();
         }
 
         protected override void Dispose(bool disposing)

@@ -18,11 +18,6 @@ namespace SqlServerStandIn
             Inner.StateChange += (sender, e) => OnStateChange(e);
         }
 
-        public SqlServerStandInConnection(string connectionString) : this()
-        {
-            ConnectionString = connectionString;
-        }
-
         internal MySqlConnection Inner { get; } = new MySqlConnection();
 
         public override string ConnectionString
@@ -50,7 +45,7 @@ namespace SqlServerStandIn
         public override void ChangeDatabase(string databaseName) => Inner.ChangeDatabase(databaseName);
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) =>
-            new SqlServerStandInTransaction(this, Inner.BeginTransaction(isolationLevel));
+            throw new NotSupportedException("The project uses no transactions.");
 
         protected override DbCommand CreateDbCommand() => new SqlServerStandInCommand { Connection = this };
 
@@ -79,36 +74,6 @@ namespace SqlServerStandIn
             }
             // ConnectionReset (MySqlConnector's default) makes a pooled session forget its open keys.
             return new MySqlConnectionStringBuilder(connectionString) { ConnectionReset = true }.ConnectionString;
-        }
-    }
-
-    public sealed class SqlServerStandInTransaction : DbTransaction
-    {
-        private readonly SqlServerStandInConnection _connection;
-
-        internal SqlServerStandInTransaction(SqlServerStandInConnection connection, MySqlTransaction inner)
-        {
-            _connection = connection;
-            Inner = inner;
-        }
-
-        internal MySqlTransaction Inner { get; }
-
-        public override IsolationLevel IsolationLevel => Inner.IsolationLevel;
-
-        protected override DbConnection DbConnection => Inner.Connection == null ? null : _connection;
-
-        public override void Commit() => Inner.Commit();
-
-        public override void Rollback() => Inner.Rollback();
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                Inner.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

@@ -1,7 +1,6 @@
 // Part of the SQL Server stand-in: rewrites the SQL Server constructs the project's statements
 // use into MariaDB SQL. Only what the given statements need; everything else passes unchanged
 // (MariaDB itself takes INSERT without INTO and CAST(.. AS CHAR/VARCHAR/NCHAR(n))).
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace SqlServerStandIn
@@ -10,15 +9,10 @@ namespace SqlServerStandIn
     {
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
 
-        private static readonly Regex OpenKey =
-            new Regex(@"\bOPEN\s+SYMMETRIC\s+KEY\s+(\w+)\s+DECRYPTION\s+BY\s+CERTIFICATE\s+(\w+)", Options);
-
-        private static readonly Regex CloseKey = new Regex(@"\bCLOSE\s+SYMMETRIC\s+KEY\s+(\w+)", Options);
-
         private static readonly (Regex Pattern, string Replacement)[] Rules =
         {
-            (OpenKey, "CALL standin_open_symmetric_key('$1', '$2')"),
-            (CloseKey, "CALL standin_close_symmetric_key('$1')"),
+            (new Regex(@"\bOPEN\s+SYMMETRIC\s+KEY\s+(\w+)\s+DECRYPTION\s+BY\s+CERTIFICATE\s+(\w+)", Options), "CALL standin_open_symmetric_key('$1', '$2')"),
+            (new Regex(@"\bCLOSE\s+SYMMETRIC\s+KEY\s+(\w+)", Options), "CALL standin_close_symmetric_key('$1')"),
             (new Regex(@"\bdbo\.", Options), ""),
             (new Regex(@"\bISNULL\s*\(", Options), "IFNULL("),
             (new Regex(@"\bGETDATE\s*\(\s*\)", Options), "NOW(3)"),
@@ -34,9 +28,5 @@ namespace SqlServerStandIn
             }
             return sql;
         }
-
-        public static string CloseKeyStatements(string sql) =>
-            string.Join("; ", CloseKey.Matches(sql).Cast<Match>()
-                .Select(m => $"CALL standin_close_symmetric_key('{m.Groups[1].Value}')"));
     }
 }
