@@ -18,6 +18,7 @@ namespace Kasse.Tests
         public void GleicheTeileInGetrenntenListenSindGleich()
         {
             Assert.Equal(_Bon("A"), _Bon("A"));
+            Assert.Equal(_Bon("A").GetHashCode(), _Bon("A").GetHashCode());
             Assert.NotEqual(_Bon("A"), _Bon("B"));
             var anderePosition = _Bon("A");
             anderePosition.Positionen[0].kabp_bezeichnung = "anders";

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
 using System.Linq;
 using System.Text;
+using Datenbankabstraktion;
+using ElvoNex.Backend.Basis;
 using ElvoNex.Datenzugriff;
 using ElvoNex.Datenzugriff.Kasse;
 using ElvoNex.Kasse.Basis.Datenzugriff;
@@ -51,6 +55,24 @@ namespace Kasse.Tests
             {
                 TestDatenbank.FuehreAus(plain, "DELETE FROM opti WHERE opti_mandant = 1 AND opti_option = 5010");
             }
+        }
+
+        [Fact]
+        public void ListenverarbeitungOeffnetDieSchluesselNurUmDieAbfrage()
+        {
+            var abfrage = new Abfrage(_Verschluesselt);
+            Func<object> entschluessele = () => abfrage.ErmittleWertAusStatement(null, "SELECT CAST(DECRYPTBYKEY(ENCRYPTBYKEY(Key_Guid('KEY_EBG_DSGVO'), 'Meier')) AS CHAR(12))", new IDataParameter[0], CommandType.Text);
+            var verarbeitung = new DatenEncMapperListenVerarbeitung<object>
+            {
+                Abfrage = abfrage,
+                HoleAlleFuerFilter = (sp, filter) => new ObservableCollection<object> { entschluessele() },
+                SqlKeyOpen = EncryptionMapperHelper.SqlKeyOpen,
+                SqlKeyClose = EncryptionMapperHelper.SqlKeyClose
+            };
+
+            var nachher = abfrage.FuehreInSitzungAus(() => new[] { verarbeitung.HoleAlle(null, null).Single(), entschluessele() });
+
+            Assert.Equal(new object[] { "Meier", DBNull.Value }, nachher);
         }
 
         [Fact]

@@ -48,8 +48,7 @@ namespace ElvoNex.Kasse.Basis
                 return true;
             }
 
-            // Lists are compared with IstGleich, but the hash uses the list references, so two
-            // equal receipts with separate lists can hash differently.
+            // Lists are compared element by element with IstGleich.
             return Equals(Kunde, other.Kunde) && string.Equals(Kennzeichen, other.Kennzeichen) && Equals(Kassenstart, other.Kassenstart) && Equals(Kopf, other.Kopf) && Positionen.IstGleich(other.Positionen) && Zahlungen.IstGleich(other.Zahlungen);
         }
 
@@ -75,15 +74,16 @@ namespace ElvoNex.Kasse.Basis
 
         public override int GetHashCode()
         {
-            // Combines the fields with the factor 397; overflow wraps.
+            // Combines the fields with the factor 397; overflow wraps. Lists add their length, as
+            // equal lists may be separate instances.
             unchecked
             {
                 var hashCode = Kunde != null ? Kunde.GetHashCode() : 0;
                 hashCode = (hashCode * 397) ^ (Kennzeichen != null ? Kennzeichen.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (Kassenstart != null ? Kassenstart.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (Kopf != null ? Kopf.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Positionen != null ? Positionen.GetHashCode() : 0);
-                hashCode = (hashCode * 397) ^ (Zahlungen != null ? Zahlungen.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (Positionen != null ? Positionen.Count : 0);
+                hashCode = (hashCode * 397) ^ (Zahlungen != null ? Zahlungen.Count : 0);
                 return hashCode;
             }
         }
