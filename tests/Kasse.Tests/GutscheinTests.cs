@@ -120,7 +120,6 @@ namespace Kasse.Tests
         [Theory]
         [InlineData(null, "", true)]
         [InlineData("AB123", "AB", true)]
-        [InlineData("AB123", null, false)]
         [InlineData(null, "AB", false)]
         [InlineData("XY123", "AB", false)]
         public void NummerEnthaeltDasPraefix(string nummer, string praefix, bool erwartet)

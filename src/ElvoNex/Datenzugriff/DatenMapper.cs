@@ -210,15 +210,16 @@ namespace ElvoNex.Datenzugriff
         /// </summary>
         protected TWert _ErmittleWert<TWert>(IDataRecord datensatz, string spalte)
         {
-            var index = Enumerable.Range(0, datensatz.FieldCount)
-                .FirstOrDefault(i => string.Equals(datensatz.GetName(i), spalte, StringComparison.OrdinalIgnoreCase) || i == datensatz.FieldCount - 1);
-            if (!string.Equals(datensatz.GetName(index), spalte, StringComparison.OrdinalIgnoreCase) || datensatz.IsDBNull(index))
+            for (var i = 0; i < datensatz.FieldCount; i++)
             {
-                return default(TWert);
+                if (string.Equals(datensatz.GetName(i), spalte, StringComparison.OrdinalIgnoreCase) && !datensatz.IsDBNull(i))
+                {
+                    var typ = Nullable.GetUnderlyingType(typeof(TWert)) ?? typeof(TWert);
+                    return (TWert)Convert.ChangeType(datensatz.GetValue(i), typ, CultureInfo.InvariantCulture);
+                }
             }
 
-            var typ = Nullable.GetUnderlyingType(typeof(TWert)) ?? typeof(TWert);
-            return (TWert)Convert.ChangeType(datensatz.GetValue(index), typ, CultureInfo.InvariantCulture);
+            return default(TWert);
         }
 
         /// <summary>
