@@ -87,7 +87,6 @@ namespace ElvoNex.Datenzugriff
         public void Speichere(ServerParameter serverParameter, T element)
         {
             _PruefeServerParameter(serverParameter);
-            _Initialisiere();
             _PruefeElement(element);
             AktuelleFehlermeldungen = new FehlerObjekt();
             switch (element.Status)
