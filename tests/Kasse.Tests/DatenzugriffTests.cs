@@ -135,6 +135,10 @@ namespace Kasse.Tests
             var muster = TestDatenbank.Fuelle(new Kbus(), 36);
             var kopf = new Kabk { kabk_mandant = 36, kabk_key_fili = muster.kbus_key_fili, kabk_kasse = muster.kbus_kasse, kabk_key_kast = muster.kbus_key_kast, kabk_bonnr = muster.kbus_bonnr, kabk_editor = 9 };
 
+            var zuLang = TestDatenbank.Fuelle(new Kbus(), 36);
+            zuLang.kbus_kennzeichen = "AB";
+            Assert.Equal("kbus_kennzeichen darf höchstens 1 Zeichen lang sein.", _Kbus.Speichere(sp, zuLang).Fehlermeldungen.Single().Fehlermeldung);
+
             Assert.False(_Kbus.AktualisiereStatusFuer(sp, new Kassenbon { Kopf = kopf, Kennzeichen = "1" }, 5).HatFehler());
 
             var buchungen = _Kbus.HoleAlleFuerFilter(sp, new List<Filterkriterium> { _Gleich("kbus_mandant", 36) }).ToDictionary(k => k.kbus_kennzeichen);

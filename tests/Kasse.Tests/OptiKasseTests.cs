@@ -65,10 +65,20 @@ namespace Kasse.Tests
         }
 
         [Fact]
-        public void SpeichernAktualisiertVorhandeneUndWeistFehlendeAb()
+        public void SpeichernSchreibtDieZeileDesEditorsUndWeistFehlendeAb()
         {
-            Assert.False(_Opti.Speichere(_Editor7, _Option(7001, 0, "11")).HatFehler());
-            Assert.Equal(11, _Opti.HoleIntWert(TestDatenbank.Parameter(_Mandant, 8), 7001));
+            var editor8 = TestDatenbank.Parameter(_Mandant, 8);
+            Assert.False(_Opti.Speichere(editor8, _Option(7001, 0, "43")).HatFehler());
+            Assert.Equal(43, _Opti.HoleIntWert(editor8, 7001));
+            Assert.Equal(10, _Opti.HoleIntWert(TestDatenbank.Parameter(_Mandant, 6), 7001));
+
+            Assert.False(_Opti.Speichere(editor8, _Option(7001, 0, "44")).HatFehler());
+            Assert.Equal(44, _Opti.HoleIntWert(editor8, 7001));
+            Assert.Equal(1L, Convert.ToInt64(TestDatenbank.Wert(TestDatenbank.Zugriff(), "SELECT COUNT(*) FROM opti WHERE opti_mandant = @p0 AND opti_option = 7001 AND opti_userid = 8", _Mandant)));
+
+            Assert.False(_Opti.Speichere(_Editor7, _Option(7001, 0, "21")).HatFehler());
+            Assert.Equal(21, _Opti.HoleIntWert(_Editor7, 7001));
+            Assert.Equal(10, _Opti.HoleIntWert(TestDatenbank.Parameter(_Mandant, 6), 7001));
 
             Assert.Equal("Option 7098 nicht gefunden.", _Opti.Speichere(_Editor7, _Option(7098, 0, "1")).Fehlermeldungen.Single().Fehlermeldung);
             Assert.Equal("", _Opti.HoleStringWert(_Editor7, 7098));
@@ -96,6 +106,7 @@ namespace Kasse.Tests
 
             Assert.Equal("Option 7097 nicht gefunden.", fehler.Fehlermeldungen.Single().Fehlermeldung);
             Assert.False(_Opti.HoleBoolWert(_Editor7, 7003));
+            Assert.True(_Opti.HoleBoolWert(TestDatenbank.Parameter(_Mandant, 8), 7003));
             Assert.Equal("abc", _Opti.HoleStringWert(TestDatenbank.Parameter(_Mandant, 8), 7002));
         }
 

@@ -38,7 +38,7 @@ namespace ElvoNex.Datenzugriff
         protected Abfrage Abfragen { get; private set; }
 
         /// <summary>
-        /// Die Meldungen der Prüfung beim letzten Speichern.
+        /// Die Meldungen des letzten Speicherns oder Statements.
         /// </summary>
         public FehlerObjekt AktuelleFehlermeldungen { get; protected set; }
 
@@ -201,6 +201,7 @@ namespace ElvoNex.Datenzugriff
 
         protected int _FuehreSqlStatementAus(ServerParameter serverParameter, IDataParameter[] parameter, string sql)
         {
+            AktuelleFehlermeldungen = new FehlerObjekt();
             return Abfragen.FuehreAus(_PasseStatementAn(sql), parameter);
         }
 

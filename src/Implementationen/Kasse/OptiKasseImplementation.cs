@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -483,10 +483,9 @@ namespace Implementationen.Kasse
             return LogSchreiber.SchreibeLogEintragUndGebeFehlerObjektZurueck(_ServerParameter, new FehlerObjekt("Option " + _ZuSpeicherndeOption.opti_option + " nicht gefunden."));
          }
 
-         // _OptionAusDb is assigned the non-null argument, so the update branch always runs and
-         // _SpeichereNeueOption is never reached from here. The passed element is saved as a
-         // change with its own userid.
-         _OptionAusDb = option;
+         // The editor's loaded row is updated; without one, the loaded default becomes the
+         // editor's new row in _SpeichereNeueOption.
+         _OptionAusDb = _ErmittleOptionFuerUser(_ServerParameter.Editor);
 
          if (_OptionAusDb != null)
          {

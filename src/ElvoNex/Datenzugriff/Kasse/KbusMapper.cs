@@ -207,8 +207,8 @@ WHERE kbus_mandant = @Mandant
         /// <param name="element">zu prüfendes Element</param>
         protected override void _SetzeAktuelleFehlermeldungenFuer(GlobaleDefinitionen.Kasse.Kbus element)
         {
-            // Validation result replaces any earlier messages, so AktualisiereStatusFuer later
-            // reports the state of the last checked element.
+            // Validation result replaces any earlier messages; a later statement run starts with
+            // none.
             AktuelleFehlermeldungen = new KbusPruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
         }
 
