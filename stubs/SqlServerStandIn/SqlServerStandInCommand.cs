@@ -75,7 +75,7 @@ namespace SqlServerStandIn
         // reads that result, ExecuteNonQuery adds up the rows affected (the key CALLs add 0).
         private T Execute<T>(Func<T> execute)
         {
-            _inner.CommandText = CommandType == CommandType.Text ? SqlTranslator.Translate(_commandText) : _commandText;
+            _inner.CommandText = CommandType == CommandType.Text ? SqlTranslator.Translate(_commandText, _inner.Parameters) : _commandText;
             return execute();
         }
 

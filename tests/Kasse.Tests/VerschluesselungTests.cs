@@ -72,45 +72,97 @@ namespace Kasse.Tests
 
             var nachher = abfrage.FuehreInSitzungAus(() => new[] { verarbeitung.HoleAlle(null, null).Single(), entschluessele() });
 
-            Assert.Equal(new object[] { "Meier", DBNull.Value }, nachher);
+            Assert.Equal(new object[] { "Meier".PadRight(12), DBNull.Value }, nachher);
         }
 
         [Fact]
-        public void KundenSpaltenAlsChiffrat()
+        public void KundeMitAdressenAnsprechpartnerUndZahlungAlsChiffrat()
         {
-            var kunde = new KundKasse { kund_mandant = 61, kund_key_kund = 6101, kund_kurz = "Meier", kund_memo = "Notiz", kund_kundenkarte = "K-1", kund_ust_ident = "DE1", kund_spr = "de", kund_editdat = DateTime.Today, kund_anlagedatum = DateTime.Today };
-            _Rundlauf(new KundKasseImplementation(), kunde, "kund", "kund_mandant", "kund_kurz", k => k.kund_kurz, k => k.kund_memo, k => k.kund_kundenkarte, k => k.kund_ust_ident);
-        }
+            var sp = TestDatenbank.Parameter(65);
+            var alle = new List<Filterkriterium>();
+            var kunden = new KundKasseImplementation();
+            kunden.InitialisiereImplementation(_Verschluesselt);
+            kunden.LoescheFuerFilter(sp, alle);
+            var adressen = new AdreKasseImplementation();
+            adressen.InitialisiereImplementation(_Verschluesselt);
+            adressen.LoescheFuerFilter(sp, alle);
+            var kontakte = new KdapKasseImplementation();
+            kontakte.InitialisiereImplementation(_Verschluesselt);
+            kontakte.LoescheFuerFilter(sp, alle);
+            var zahlungen = new KabzImplementation();
+            zahlungen.InitialisiereImplementation(_Verschluesselt);
+            zahlungen.LoescheFuerFilter(sp, alle);
 
-        [Fact]
-        public void AnsprechpartnerSpaltenAlsChiffrat()
-        {
-            var kontakt = new KdapKasse { kdap_mandant = 62, kdap_key_kund = 6201, kdap_key_kdap = 1, kdap_name = "Frau Schulz", kdap_position = "Einkauf", kdap_mail = "s@example.org", kdap_telefon = "0123", kdap_editdat = DateTime.Today };
-            _Rundlauf(new KdapKasseImplementation(), kontakt, "kdap", "kdap_mandant", "kdap_name", k => k.kdap_name, k => k.kdap_position, k => k.kdap_mail, k => k.kdap_telefon);
-        }
-
-        [Fact]
-        public void AdressSpaltenAlsChiffrat()
-        {
-            var adresse = TestDatenbank.Fuelle(new AdreKasse(), 63);
-            adresse.adre_mandant = 63;
-            adresse.adre_name1 = "Schulz";
-            adresse.adre_ort = "Bonn";
-            adresse.adre_memo = "Hinterhaus";
-            _Rundlauf(new AdreKasseImplementation(), adresse, "adrek", "adre_mandant", "adre_name1", a => a.adre_name1, a => a.adre_ort, a => a.adre_memo);
-        }
-
-        [Fact]
-        public void ZahlungsSpaltenAlsChiffrat()
-        {
-            var zahlung = TestDatenbank.Fuelle(new Kabz(), 64);
-            zahlung.kabz_mandant = 64;
+            var kunde = TestDatenbank.Fuelle(new KundKasse(), 65);
+            kunde.kund_kurz = "Jäger";
+            kunde.kund_deldat = null;
+            Func<int, AdreKasse> adresse = typ => { var a = TestDatenbank.Fuelle(new AdreKasse(), 65); a.adre_typ = typ; a.adre_ort = "Köln"; return a; };
+            var adresse1 = adresse(1);
+            var adresse2 = adresse(2);
+            var kontakt = TestDatenbank.Fuelle(new KdapKasse(), 65);
+            kontakt.kdap_name = "Frau Jäger";
+            kontakt.kdap_deleditor = null;
+            kontakt.kdap_deldat = null;
+            var zahlung = TestDatenbank.Fuelle(new Kabz(), 65);
             zahlung.kabz_dt_satzc1 = "4111111111111111";
-            zahlung.kabz_dt_satzc2 = "12/29";
-            _Rundlauf(new KabzImplementation(), zahlung, "kabz", "kabz_mandant", "kabz_dt_satzc1", k => k.kabz_dt_satzc1, k => k.kabz_dt_satzc2);
+            var nurMandant = new List<Filterkriterium> { new Filterkriterium { Filtertyp = Filtertyp.Normal, Operator = Operator.Gleich, Tabellenfeld = "kabz_mandant", Wert = 65 } };
+
+            Assert.False(kunden.Speichere(sp, kunde).HatFehler());
+            Assert.False(adressen.Speichere(sp, adresse1).HatFehler());
+            Assert.False(adressen.Speichere(sp, adresse2).HatFehler());
+            Assert.False(kontakte.Speichere(sp, kontakt).HatFehler());
+            Assert.False(zahlungen.Speichere(sp, zahlung).HatFehler());
+
+            var gelesen = kunden.HoleKundenDaten(65, kunde.kund_key_kund);
+            _GleicheSpaltenAufgefuellt(kunde, gelesen);
+            _GleicheSpaltenAufgefuellt(adresse1, gelesen.Adressen.Single(a => a.adre_typ == 1));
+            _GleicheSpaltenAufgefuellt(adresse2, gelesen.Adressen.Single(a => a.adre_typ == 2));
+            _GleicheSpaltenAufgefuellt(kontakt, gelesen.Ansprechpartner.Single());
+            _GleicheSpaltenAufgefuellt(zahlung, zahlungen.HoleAlleFuerFilter(sp, nurMandant).Single());
+            foreach (var (tabelle, spalte, klartext) in new[] { ("kund", "kund_kurz", "Jäger"), ("adrek", "adre_ort", "Köln"), ("kdap", "kdap_name", "Frau Jäger"), ("kabz", "kabz_dt_satzc1", "4111111111111111") })
+            {
+                var roh = TestDatenbank.Wert(_Verschluesselt, $"SELECT {spalte} FROM {tabelle} WHERE {tabelle.Substring(0, 4)}_mandant = @p0", 65);
+                Assert.IsType<byte[]>(roh);
+                Assert.DoesNotContain(klartext, Encoding.GetEncoding(28591).GetString((byte[])roh) + Encoding.Unicode.GetString((byte[])roh));
+            }
         }
 
-        private void _Rundlauf<T>(IImplementation<T> service, T element, string tabelle, string mandantFeld, string spalte, params Func<T, string>[] klartexte) where T : AbbildungBasis
+        [Fact]
+        public void EinzelnGelesenUndFuerFilterGeloescht()
+        {
+            _Rundlauf(new KundKasseImplementation(), new KundKasse { kund_mandant = 61, kund_key_kund = 6101, kund_kurz = "Meier", kund_memo = "Notiz", kund_kundenkarte = "K-1", kund_ust_ident = "DE1", kund_spr = "de", kund_editdat = DateTime.Today, kund_anlagedatum = DateTime.Today }, "kund_mandant");
+            _Rundlauf(new KdapKasseImplementation(), new KdapKasse { kdap_mandant = 62, kdap_key_kund = 6201, kdap_key_kdap = 1, kdap_name = "Frau Schulz", kdap_position = "Einkauf", kdap_mail = "s@example.org", kdap_telefon = "0123", kdap_editdat = DateTime.Today }, "kdap_mandant");
+            _Rundlauf(new AdreKasseImplementation(), TestDatenbank.Fuelle(new AdreKasse(), 63), "adre_mandant");
+            _Rundlauf(new KabzImplementation(), TestDatenbank.Fuelle(new Kabz(), 64), "kabz_mandant");
+        }
+
+        /// <summary>
+        /// Wie SQL Server liest CAST(DECRYPTBYKEY(..) AS char(n)) den Text auf n Zeichen mit Leerzeichen aufgefüllt.
+        /// </summary>
+        private static readonly Dictionary<string, int> _CharBreiten = new Dictionary<string, int>
+        {
+            { "kund_kurz", 12 }, { "kund_memo", 4000 }, { "kund_kundenkarte", 21 },
+            { "adre_strasse", 30 }, { "adre_pofa", 20 }, { "adre_plz", 8 }, { "adre_plzpofa", 8 }, { "adre_ort", 30 }, { "adre_telefon", 16 },
+            { "adre_telefax", 16 }, { "adre_internet", 40 }, { "adre_email", 80 }, { "adre_pofa_ort", 30 },
+            { "kabz_dt_satzc1", 128 }, { "kabz_dt_satzc2", 128 }
+        };
+
+        private static void _GleicheSpaltenAufgefuellt<T>(T erwartet, T gelesen)
+        {
+            Assert.NotNull(gelesen);
+            foreach (var property in TestDatenbank.Spalten(typeof(T)))
+            {
+                var wert = property.GetValue(erwartet);
+                if (wert is string text && _CharBreiten.TryGetValue(property.Name, out var breite))
+                {
+                    wert = text.PadRight(breite);
+                }
+
+                Assert.True(Equals(wert, property.GetValue(gelesen)), property.Name + ": " + wert + " <> " + property.GetValue(gelesen));
+            }
+        }
+
+        private void _Rundlauf<T>(IImplementation<T> service, T element, string mandantFeld) where T : AbbildungBasis
         {
             service.InitialisiereImplementation(_Verschluesselt);
             var mandant = (byte)typeof(T).GetProperty("Mandant").GetValue(element);
@@ -120,14 +172,7 @@ namespace Kasse.Tests
 
             Assert.False(service.Speichere(sp, element).HatFehler());
 
-            var roh = TestDatenbank.Wert(_Verschluesselt, $"SELECT {spalte} FROM {tabelle} WHERE {mandantFeld} = @p0", mandant);
-            Assert.IsType<byte[]>(roh);
-            Assert.NotEqual(Encoding.UTF8.GetBytes(klartexte[0](element)), (byte[])roh);
-            foreach (var gelesen in new[] { service.HoleAlleFuerFilter(sp, nurMandant).Single(), service.HoleEinen(sp, element) })
-            {
-                Assert.Equal(klartexte.Select(k => k(element)), klartexte.Select(k => k(gelesen)));
-            }
-
+            _GleicheSpaltenAufgefuellt(element, service.HoleEinen(sp, element));
             service.LoescheFuerFilter(sp, new List<Filterkriterium>());
             Assert.Empty(service.HoleAlleFuerFilter(sp, nurMandant));
         }

@@ -25,6 +25,12 @@ namespace Datenbankabstraktion
             var parameter = _DbZugriff.Fabrik.CreateParameter();
             parameter.ParameterName = name;
             parameter.Value = wert ?? DBNull.Value;
+            if (wert is string)
+            {
+                // Die Textspalten sind varchar.
+                parameter.DbType = DbType.AnsiString;
+            }
+
             return parameter;
         }
 

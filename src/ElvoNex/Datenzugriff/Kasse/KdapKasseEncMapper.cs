@@ -154,18 +154,17 @@ namespace ElvoNex.Datenzugriff.Kasse
         /// <returns>Parameterliste</returns>
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(KdapKasse element)
         {
-            // Text values are sent as AnsiString with fixed lengths 120, 50, 80 and 16, matching
-            // the nvarchar widths used when decrypting. Encrypting an AnsiString gives varchar
-            // bytes, though, and casting those to nvarchar may not return the original text.
+            // Text values are sent as String (nvarchar) with fixed lengths 120, 50, 80 and 16,
+            // matching the nvarchar casts used when decrypting.
             IDataParameter[] Parameterliste = new IDataParameter[]
             {
                 this.Abfragen.ErzeugeParameter("@KdapMandant", element.kdap_mandant),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKund", element.kdap_key_kund),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKdap", element.kdap_key_kdap),
-                this.Abfragen.ErzeugeStringParameter("@KdapName", element.kdap_name, System.Data.DbType.AnsiString, 120),
-                this.Abfragen.ErzeugeStringParameter("@KdapPosition", element.kdap_position, System.Data.DbType.AnsiString, 50),
-                this.Abfragen.ErzeugeStringParameter("@KdapMail", element.kdap_mail, System.Data.DbType.AnsiString, 80),
-                this.Abfragen.ErzeugeStringParameter("@KdapTelefon", element.kdap_telefon, System.Data.DbType.AnsiString, 16),
+                this.Abfragen.ErzeugeStringParameter("@KdapName", element.kdap_name, System.Data.DbType.String, 120),
+                this.Abfragen.ErzeugeStringParameter("@KdapPosition", element.kdap_position, System.Data.DbType.String, 50),
+                this.Abfragen.ErzeugeStringParameter("@KdapMail", element.kdap_mail, System.Data.DbType.String, 80),
+                this.Abfragen.ErzeugeStringParameter("@KdapTelefon", element.kdap_telefon, System.Data.DbType.String, 16),
                 this.Abfragen.ErzeugeParameter("@KdapHauptansprechpartner", element.kdap_hauptansprechpartner),
                 this.Abfragen.ErzeugeParameter("@KdapEditor", element.kdap_editor),
                 this.Abfragen.ErzeugeParameter("@KdapEditdat", element.kdap_editdat),
