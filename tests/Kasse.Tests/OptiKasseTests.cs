@@ -94,6 +94,11 @@ namespace Kasse.Tests
             ungueltig.opti_typ = "X";
             Assert.StartsWith("Die Option 7011 ist ungültig", _Opti.SpeichereNeueOption(_Editor7, ungueltig).Fehlermeldungen.Single().Fehlermeldung);
             Assert.Equal("", _Opti.HoleStringWert(_Editor7, 7011));
+
+            var geaendert = _Option(7012, 0, "neu");
+            geaendert.Status = ElementStatus.Geaendert;
+            Assert.False(_Opti.SpeichereNeueOption(_Editor7, geaendert).HatFehler());
+            Assert.Equal("neu", _Opti.HoleStringWert(_Editor7, 7012));
         }
 
         [Fact]

@@ -44,6 +44,12 @@ namespace Kasse.Tests
             Assert.IsType<KundKasseMapper>(DatenMapperFabrik.Erzeuge<IKundKasseMapper>(sp, TestDatenbank.Zugriff()));
             Assert.IsType<KabzMapper>(DatenMapperFabrik.Erzeuge<IKabzMapper>(sp, TestDatenbank.Zugriff()));
 
+            var fehlend = TestDatenbank.Zugriff();
+            fehlend.StandardConnectionString = "Server=127.0.0.1;Port=3316;Database=kasse_fehlt;User ID=kasse;Password=kasse";
+            TestDatenbank.VergesseVerschluesselung();
+            Assert.ThrowsAny<Exception>(() => DatenMapperFabrik.Erzeuge<IKundKasseMapper>(sp, fehlend));
+            Assert.IsType<KundKasseEncMapper>(DatenMapperFabrik.Erzeuge<IKundKasseMapper>(sp, _Verschluesselt));
+
             var plain = TestDatenbank.Zugriff();
             TestDatenbank.FuehreAus(plain, "INSERT INTO opti (opti_mandant, opti_option, opti_userid, opti_pcname, opti_bezeichnung, opti_typ, opti_wert, opti_editor, opti_editdat) VALUES (1, 5010, 0, '', 'Test', 'L', '0', 0, @p0)", DateTime.Today);
             try
@@ -141,7 +147,7 @@ namespace Kasse.Tests
         /// </summary>
         private static readonly Dictionary<string, int> _CharBreiten = new Dictionary<string, int>
         {
-            { "kund_kurz", 12 }, { "kund_memo", 4000 }, { "kund_kundenkarte", 21 },
+            { "kund_kurz", 12 }, { "kund_memo", 8000 }, { "kund_kundenkarte", 21 },
             { "adre_strasse", 30 }, { "adre_pofa", 20 }, { "adre_plz", 8 }, { "adre_plzpofa", 8 }, { "adre_ort", 30 }, { "adre_telefon", 16 },
             { "adre_telefax", 16 }, { "adre_internet", 40 }, { "adre_email", 80 }, { "adre_pofa_ort", 30 },
             { "kabz_dt_satzc1", 128 }, { "kabz_dt_satzc2", 128 }

@@ -327,7 +327,7 @@ namespace GlobaleDefinitionen.Kasse
     public override bool IstGueltig()
     {
       // An empty opti_pcname passes this check, only null fails it, whereas name, type and value
-      // must be non-empty; only a new option counts as valid, as this check guards its insert.
+      // must be non-empty; a new or modified option counts as valid, one read and left unchanged does not.
       return
         !(
           opti_option <= 0
@@ -336,7 +336,7 @@ namespace GlobaleDefinitionen.Kasse
           || string.IsNullOrEmpty(opti_typ)
           || !_OptionstypIstGueltig(opti_typ)
           || string.IsNullOrEmpty(opti_wert)
-          || !Status.Equals(ElementStatus.Neu));
+          || Status.Equals(ElementStatus.Unveraendert));
     }
 
     /// <summary>

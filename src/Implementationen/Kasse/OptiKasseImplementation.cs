@@ -512,6 +512,8 @@ namespace Implementationen.Kasse
                         String.Format("Die Option {0} ist ungültig und konnte nicht angelegt werden: {1}.", element.opti_option, element)));
          }
 
+         // The option is missing, so a valid but modified element is inserted too.
+         element.Status = ElementStatus.Neu;
          return base.Speichere(_ServerParameter, element);
       }
 

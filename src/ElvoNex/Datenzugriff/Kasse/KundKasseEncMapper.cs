@@ -17,7 +17,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         /// <summary>
         /// Platzhalter für die Entschlüsselung der Spalte kund_memo.
         /// </summary>
-        private const string _PlatzhalterKundMemo = "CAST(DECRYPTBYKEY(kund_memo) AS CHAR(4000))";
+        private const string _PlatzhalterKundMemo = "CAST(DECRYPTBYKEY(kund_memo) AS CHAR(8000))";
         /// <summary>
         /// Platzhalter für die Entschlüsselung der Spalte kund_kundenkarte.
         /// </summary>

@@ -408,7 +408,7 @@ SELECT kund_mandant,
                     Abfragen.ErzeugeParameter("@KundDatErstkauf", element.kund_dat_erstkauf),
                     Abfragen.ErzeugeParameter("@KundTotalMenge", element.kund_total_menge),
                     Abfragen.ErzeugeParameter("@KundTotalUmsatz", element.kund_total_umsatz),
-                    Abfragen.ErzeugeParameter("@KundUstIdent", element.kund_ust_ident),
+                    Abfragen.ErzeugeParameter("@KundUStIdent", element.kund_ust_ident),
                     Abfragen.ErzeugeParameter("@KundNoMailing", element.kund_no_mailing),
                     Abfragen.ErzeugeParameter("@KundKeyFili", element.kund_key_fili)
                 };

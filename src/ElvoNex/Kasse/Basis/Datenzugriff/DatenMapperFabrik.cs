@@ -73,8 +73,8 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
         }
 
         /// <summary>
-        /// Reads option 5010 the first time only. If reading fails, the method returns false
-        /// without caching it, so the next call reads the option again.
+        /// Reads option 5010 the first time only. If reading fails, the error is logged and thrown
+        /// without caching an answer, so the next call reads the option again.
         /// </summary>
         private static bool _IstDieDbVerschluesselt(ServerParameter serverParameter, IDbZugriff dbZugriff)
         {
@@ -95,9 +95,9 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
                 // The user id falls back to "User" when it is null, so logging does not fail
                 // itself.
                 LogSchreiber.SchreibeException(e, serverParameter.UserId ?? "User", "IPOS");
-                // After an error the plain mapper is chosen for this call. On an encrypted
-                // database that mapper would read the raw encrypted column values.
-                return false;
+                // No mapper is chosen after an error: on an encrypted database the plain mapper
+                // would read the raw encrypted column values.
+                throw;
             }
         }
         #endregion
