@@ -45,7 +45,7 @@ namespace GlobaleDefinitionen.Kasse
         [IgnoreDataMember]
         public override object Schluessel { get { return string.Empty; } }
         [IgnoreDataMember]
-        public override string Bezeichnung { get { return string.Empty;  } }
+        public override string Bezeichnung { get { return string.Empty; } }
 
 		/// <summary>
 		/// Mandant is the byte view of adre_mandant. The getter casts without a check, so an

@@ -36,7 +36,7 @@ namespace GlobaleDefinitionen.Kasse
         [IgnoreDataMember]
         public override object Schluessel { get { return string.Empty; } }
         [IgnoreDataMember]
-        public override string Bezeichnung { get { return string.Empty;  } }
+        public override string Bezeichnung { get { return string.Empty; } }
 
 		/// <summary>
 		/// This cast truncates silently for fili_mandant values outside 0 to 255, and so does every

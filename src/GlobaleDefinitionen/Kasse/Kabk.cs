@@ -40,7 +40,7 @@ namespace GlobaleDefinitionen.Kasse
         [IgnoreDataMember]
         public override object Schluessel { get { return string.Empty; } }
         [IgnoreDataMember]
-        public override string Bezeichnung { get { return string.Empty;  } }
+        public override string Bezeichnung { get { return string.Empty; } }
 
 		/// <summary>
 		/// The setter runs through kabk_mandant, so a change still raises a notification for

@@ -108,19 +108,19 @@ namespace GlobaleDefinitionen.Kasse
 		/// receiver would gain nothing from it.
 		/// </summary>
 		[IgnoreDataMember]
-		public override IComparable Kennzeichen { get { return string.Empty;  } }
+		public override IComparable Kennzeichen { get { return string.Empty; } }
 
 		/// <summary>
 		/// Always an empty string. Identification of a record goes through _ErmittleID instead.
 		/// </summary>
 		[IgnoreDataMember]
-		public override object Schluessel { get { return string.Empty;  } }
+		public override object Schluessel { get { return string.Empty; } }
 
 		/// <summary>
 		/// Always an empty string and not serialized.
 		/// </summary>
 		[IgnoreDataMember]
-		public override string Bezeichnung { get { return string.Empty;  } }
+		public override string Bezeichnung { get { return string.Empty; } }
 		#endregion IAbbildung
 
 		#region IEquatable<Kabp>
@@ -341,7 +341,7 @@ namespace GlobaleDefinitionen.Kasse
         }
 		#endregion Methoden
 
-	        #region Eigenschaften
+		#region Eigenschaften
         public int kabp_mandant
 		{
 			get { return _kabp_mandant; }

@@ -15,9 +15,7 @@ namespace GlobaleDefinitionen.Kasse
     {
       // No checks are made for KundKasse yet, so an empty FehlerObjekt is returned and every field
       // is reported as valid.
-      var result = new FehlerObjekt();
-
-      return result;
+      return new FehlerObjekt();
     }
   }
 }

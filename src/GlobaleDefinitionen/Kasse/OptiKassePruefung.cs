@@ -13,9 +13,7 @@ namespace GlobaleDefinitionen.Kasse
     {
       // The type rule in IstGueltig is not applied here, so IDataErrorInfo reports no error even
       // for an unknown option type.
-      var result = new FehlerObjekt();
-
-      return result;
+      return new FehlerObjekt();
     }
   }
 }
