@@ -218,15 +218,13 @@ namespace ElvoNex.Datenzugriff.Kasse
         /// </summary>
         private IDatenMapperListenVerarbeitung<GD.Kasse.AdreKasse> _ErzeugeListenMapperVerarbeitung()
         {
-            var listenVerarbeitung = new DatenEncMapperListenVerarbeitung<AdreKasse>
+            return new DatenEncMapperListenVerarbeitung<AdreKasse>
             {
                 Abfrage = Abfragen,
                 HoleAlleFuerFilter = _HoleAlleFuerFilter,
                 SqlKeyOpen = EncryptionMapperHelper.SqlKeyOpen,
                 SqlKeyClose = EncryptionMapperHelper.SqlKeyClose
             };
-
-            return listenVerarbeitung;
         }
         #endregion
 

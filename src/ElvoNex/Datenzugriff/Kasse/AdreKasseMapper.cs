@@ -392,7 +392,7 @@ namespace ElvoNex.Datenzugriff.Kasse
          // "@AdrePlzpofa". The key columns appear only in the WHERE clause, so an update never
          // changes the key.
          return string.Format(
-@"UPDATE {0}
+             @"UPDATE {0}
                    SET adre_land = @AdreLand,
                        adre_memo = {1},
                        adre_anrede = @AdreAnrede,

@@ -98,7 +98,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Guts element)
 		{
-			var __result = new IDataParameter[]
+			return new IDataParameter[]
 			{
 				this.Abfragen.ErzeugeParameter("@GutsKeyGuts", element.guts_key_guts)
 , this.Abfragen.ErzeugeParameter("@GutsKeyGuta", element.guts_key_guta)
@@ -131,8 +131,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 , this.Abfragen.ErzeugeParameter("@GutsStartwert", element.guts_startwert)
 , this.Abfragen.ErzeugeParameter("@GutsGutscheintyp", element.guts_gutscheintyp)
 			};
-
-			return __result;
 		}
 
 		/// <summary>
@@ -155,7 +153,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		public override Guts ErzeugeDatenObjektAus(IDataRecord datensatz)
 		{
-			var element = new Guts
+			return new Guts
 			{
 				guts_key_guts = this._ErmittleWert<int>(datensatz, "guts_key_guts")
 , guts_key_guta = this._ErmittleWert<int>(datensatz, "guts_key_guta")
@@ -188,8 +186,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 , guts_startwert = this._ErmittleWert<decimal>(datensatz, "guts_startwert")
 , guts_gutscheintyp = this._ErmittleWert<byte>(datensatz, "guts_gutscheintyp")
 , Status = ElementStatus.Unveraendert,			};
-
-			return element;
 		}
 
 		/// <summary>
@@ -197,14 +193,12 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(Guts element)
 		{
-			var __result = new IDataParameter[]
+			return new IDataParameter[]
 			{
 				this.Abfragen.ErzeugeParameter("@GutsKeyGuts", element.guts_key_guts)
 , this.Abfragen.ErzeugeParameter("@GutsKeyGuta", element.guts_key_guta)
 , this.Abfragen.ErzeugeParameter("@GutsMandant", element.guts_mandant)
 			};
-
-			return __result;
 		}
 
 		/// <summary>

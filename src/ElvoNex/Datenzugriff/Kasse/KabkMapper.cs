@@ -76,7 +76,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		public override Kabk ErzeugeDatenObjektAus(IDataRecord datensatz)
 		{
-			var element = new Kabk
+			return new Kabk
 			{
 				kabk_mandant = this._ErmittleWert<int>(datensatz, "kabk_mandant")
 , kabk_key_fili = this._ErmittleWert<int>(datensatz, "kabk_key_fili")
@@ -112,8 +112,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 , kabk_bonendsumme_storno = this._ErmittleWert<decimal?>(datensatz, "kabk_bonendsumme_storno")
 , kabk_rabatt_betrag_storno = this._ErmittleWert<decimal?>(datensatz, "kabk_rabatt_betrag_storno")
 , Status = GlobaleDefinitionen.ElementStatus.Unveraendert,			};
-
-			return element;
 		}
 
 		/// <summary>
@@ -122,7 +120,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Kabk element)
 		{
-			var __result = new IDataParameter[]
+			return new IDataParameter[]
 			{
 				this.Abfragen.ErzeugeParameter("@KabkMandant", element.kabk_mandant)
 , this.Abfragen.ErzeugeParameter("@KabkKeyFili", element.kabk_key_fili)
@@ -158,8 +156,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 , this.Abfragen.ErzeugeParameter("@KabkBonendsummeStorno", element.kabk_bonendsumme_storno)
 , this.Abfragen.ErzeugeParameter("@KabkRabattBetragStorno", element.kabk_rabatt_betrag_storno)
 			};
-
-			return __result;
 		}
 
 		/// <summary>
@@ -167,7 +163,7 @@ namespace ElvoNex.Datenzugriff.Kasse
 		/// </summary>
 		protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(Kabk element)
 		{
-			var __result = new IDataParameter[]
+			return new IDataParameter[]
 			{
 				this.Abfragen.ErzeugeParameter("@KabkMandant", element.kabk_mandant)
 , this.Abfragen.ErzeugeParameter("@KabkKeyFili", element.kabk_key_fili)
@@ -175,8 +171,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 , this.Abfragen.ErzeugeParameter("@KabkKeyKast", element.kabk_key_kast)
 , this.Abfragen.ErzeugeParameter("@KabkBonnr", element.kabk_bonnr)
 			};
-
-			return __result;
 		}
 
 		/// <summary>

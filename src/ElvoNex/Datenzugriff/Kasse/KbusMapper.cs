@@ -137,7 +137,7 @@ WHERE kbus_mandant = @Mandant
         {
             // Each column name must match the select list, and the generic type must match the
             // column's database type (for example byte for kbus_mandant and kbus_status).
-            GlobaleDefinitionen.Kasse.Kbus DatenObjekt = new GlobaleDefinitionen.Kasse.Kbus()
+            return new GlobaleDefinitionen.Kasse.Kbus()
             {
                 kbus_mandant = this._ErmittleWert<byte>(datensatz, "kbus_mandant"),
                 kbus_key_fili = this._ErmittleWert<int>(datensatz, "kbus_key_fili"),
@@ -153,8 +153,6 @@ WHERE kbus_mandant = @Mandant
                 
                 Status = ElementStatus.Unveraendert
             };
-
-            return DatenObjekt;
         }
 
         /// <summary>
@@ -209,7 +207,7 @@ WHERE kbus_mandant = @Mandant
         {
             // Validation result replaces any earlier messages; a later statement run starts with
             // none.
-            AktuelleFehlermeldungen = new KbusPruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KbusPruefung().Pruefe(element);
         }
 
         #endregion

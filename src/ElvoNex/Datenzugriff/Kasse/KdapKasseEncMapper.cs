@@ -76,16 +76,13 @@ namespace ElvoNex.Datenzugriff.Kasse
             // use it.
             this._ErzeugeListenVerarbeitung = () =>
             {
-                DatenEncMapperListenVerarbeitung<KdapKasse> ListenVerarbeitung = 
-                    new DatenEncMapperListenVerarbeitung<KdapKasse>()
+                return new DatenEncMapperListenVerarbeitung<KdapKasse>()
                 {
                     Abfrage = Abfragen,
                     HoleAlleFuerFilter = _HoleAlleFuerFilter,
                     SqlKeyOpen = EncryptionMapperHelper.SqlKeyOpen,
                     SqlKeyClose = EncryptionMapperHelper.SqlKeyClose
                 };
-
-                return ListenVerarbeitung;
             };
 
             base.InitialisiereMapper(dbZugriff);
@@ -126,7 +123,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         public override KdapKasse ErzeugeDatenObjektAus(System.Data.IDataRecord datensatz)
         {
             // Reads by the alias names that the decrypting select assigns to the four text fields.
-            KdapKasse DatenObjekt = new KdapKasse()
+            return new KdapKasse()
             {
                 kdap_mandant = this._ErmittleWert<byte>(datensatz, "kdap_mandant"),
                 kdap_key_kund = this._ErmittleWert<int>(datensatz, "kdap_key_kund"),
@@ -143,8 +140,6 @@ namespace ElvoNex.Datenzugriff.Kasse
 
                 Status = ElementStatus.Unveraendert
             };
-
-            return DatenObjekt;
         }
 
         /// <summary>
@@ -156,7 +151,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         {
             // Text values are sent as String (nvarchar) with fixed lengths 120, 50, 80 and 16,
             // matching the nvarchar casts used when decrypting.
-            IDataParameter[] Parameterliste = new IDataParameter[]
+            return new IDataParameter[]
             {
                 this.Abfragen.ErzeugeParameter("@KdapMandant", element.kdap_mandant),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKund", element.kdap_key_kund),
@@ -171,8 +166,6 @@ namespace ElvoNex.Datenzugriff.Kasse
                 this.Abfragen.ErzeugeParameter("@KdapDeleditor", element.kdap_deleditor),
                 this.Abfragen.ErzeugeParameter("@KdapDeldat", element.kdap_deldat)
             };
-
-            return Parameterliste;
         }
 
         /// <summary>
@@ -183,14 +176,12 @@ namespace ElvoNex.Datenzugriff.Kasse
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(KdapKasse element)
         {
             // Deletion needs no key access, so the three key parameters are passed unencrypted.
-            IDataParameter[] Parameterliste = new IDataParameter[]
+            return new IDataParameter[]
             {
                 this.Abfragen.ErzeugeParameter("@KdapMandant", element.kdap_mandant),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKund", element.kdap_key_kund),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKdap", element.kdap_key_kdap)
             };
-
-            return Parameterliste;
         }
 
         /// <summary>
@@ -199,7 +190,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         /// <param name="element">zu prüfendes Element</param>
         protected override void _SetzeAktuelleFehlermeldungenFuer(KdapKasse element)
         {
-            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe(element);
         }
 
         #endregion

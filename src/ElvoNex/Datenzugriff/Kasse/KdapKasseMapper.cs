@@ -69,7 +69,7 @@ namespace ElvoNex.Datenzugriff.Kasse
         {
             // string.Format places the four arguments verbatim into the SQL text, so they must be
             // fixed SQL fragments and never user input; values still travel as parameters.
-            string SqlInsertStatement = string.Format(
+            return string.Format(
                 @"
 INSERT dbo.kdap (kdap_mandant, kdap_key_kund, kdap_key_kdap, kdap_name, 
                  kdap_position, kdap_mail, kdap_telefon, kdap_hauptansprechpartner, 
@@ -87,8 +87,6 @@ INSERT dbo.kdap (kdap_mandant, kdap_key_kund, kdap_key_kdap, kdap_name,
          @KdapDeleditor, 
          @KdapDeldat)",
                 parameterKdapName, parameterKdapPosition, parameterKdapMail, parameterKdapTelefon);
-
-            return SqlInsertStatement;
         }
 
         /// <summary>
@@ -103,8 +101,7 @@ INSERT dbo.kdap (kdap_mandant, kdap_key_kund, kdap_key_kdap, kdap_name,
         {
             // Key columns kdap_mandant, kdap_key_kund and kdap_key_kdap only appear in the WHERE
             // clause and are never changed.
-            string SqlUpdateStatement =
-                string.Format(
+            return string.Format(
                 @"
 UPDATE dbo.kdap
    SET kdap_name = {0},
@@ -120,8 +117,6 @@ UPDATE dbo.kdap
    AND kdap_key_kund = @KdapKeyKund
    AND kdap_key_kdap = @KdapKeyKdap",
                 parameterKdapName, parameterKdapPosition, parameterKdapMail, parameterKdapTelefon);
-
-            return SqlUpdateStatement;
         }
 
         /// <summary>
@@ -138,7 +133,7 @@ UPDATE dbo.kdap
             // Each injected expression is aliased back to its column name, so
             // ErzeugeDatenObjektAus can read by the plain names whether or not the value is
             // decrypted.
-            string SqlSelectEinen = string.Format(
+            return string.Format(
                 @"
 SELECT kdap_mandant
       ,kdap_key_kund
@@ -156,8 +151,6 @@ SELECT kdap_mandant
  WHERE kdap_mandant = @KdapMandant
    AND kdap_key_kund = @KdapKeyKund
    AND kdap_key_kdap = @KdapKeyKdap", kdapName, kdapPosition, kdapMail, kdapTelefon);
-
-            return SqlSelectEinen;
         }
 
         /// <summary>
@@ -172,7 +165,7 @@ SELECT kdap_mandant
             string kdapTelefon)
         {
             // Filters only by tenant; rows with kdap_deldat set are returned as well.
-            string SqlSelectAlle = string.Format(
+            return string.Format(
                 @"
 SELECT kdap_mandant
       ,kdap_key_kund
@@ -187,8 +180,6 @@ SELECT kdap_mandant
       ,kdap_deleditor
       ,kdap_deldat
  FROM dbo.kdap WHERE kdap_mandant = @Mandant", kdapName, kdapPosition, kdapMail, kdapTelefon);
-
-            return SqlSelectAlle;
         }
 
         /// <summary>
@@ -214,7 +205,7 @@ SELECT kdap_mandant
         public override KdapKasse ErzeugeDatenObjektAus(System.Data.IDataRecord datensatz)
         {
             // The four text fields are read by the alias names from the select list.
-            KdapKasse DatenObjekt = new KdapKasse()
+            return new KdapKasse()
             {
                 kdap_mandant = this._ErmittleWert<byte>(datensatz, "kdap_mandant"),
                 kdap_key_kund = this._ErmittleWert<int>(datensatz, "kdap_key_kund"),
@@ -231,8 +222,6 @@ SELECT kdap_mandant
                 
                 Status = ElementStatus.Unveraendert
             };
-
-            return DatenObjekt;
         }
 
         /// <summary>
@@ -244,7 +233,7 @@ SELECT kdap_mandant
         {
             // Parameter names for the text fields come from the constants, so they match the names
             // inside the injected placeholders.
-            IDataParameter[] Parameterliste = new IDataParameter[]
+            return new IDataParameter[]
             {
                 this.Abfragen.ErzeugeParameter("@KdapMandant", element.kdap_mandant),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKund", element.kdap_key_kund),
@@ -259,8 +248,6 @@ SELECT kdap_mandant
                 this.Abfragen.ErzeugeParameter("@KdapDeleditor", element.kdap_deleditor),
                 this.Abfragen.ErzeugeParameter("@KdapDeldat", element.kdap_deldat)
             };
-
-            return Parameterliste;
         }
 
         /// <summary>
@@ -271,14 +258,12 @@ SELECT kdap_mandant
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(KdapKasse element)
         {
             // Exactly the three key parameters used by _SqlDelete.
-            IDataParameter[] Parameterliste = new IDataParameter[]
+            return new IDataParameter[]
             {
                 this.Abfragen.ErzeugeParameter("@KdapMandant", element.kdap_mandant),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKund", element.kdap_key_kund),
                 this.Abfragen.ErzeugeParameter("@KdapKeyKdap", element.kdap_key_kdap)
             };
-
-            return Parameterliste;
         }
 
         /// <summary>
@@ -287,7 +272,7 @@ SELECT kdap_mandant
         /// <param name="element">zu prüfendes Element</param>
         protected override void _SetzeAktuelleFehlermeldungenFuer(KdapKasse element)
         {
-            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe((GlobaleDefinitionen.IAbbildung)element);
+            AktuelleFehlermeldungen = new KdapKassePruefung().Pruefe(element);
         }
 
         #endregion

@@ -87,14 +87,13 @@ namespace ElvoNex.Datenzugriff.Kasse
             // open and close the key.
             _ErzeugeListenVerarbeitung = () =>
             {
-                var result = new DatenEncMapperListenVerarbeitung<KundKasse>
+                return new DatenEncMapperListenVerarbeitung<KundKasse>
                 {
                     Abfrage = Abfragen,
                     HoleAlleFuerFilter = _HoleAlleFuerFilter,
                     SqlKeyOpen = ElvoNex.Backend.Basis.EncryptionMapperHelper.SqlKeyOpen,
                     SqlKeyClose = ElvoNex.Backend.Basis.EncryptionMapperHelper.SqlKeyClose
                 };
-                return result;
             };
 
             base.InitialisiereMapper(dbZugriff);

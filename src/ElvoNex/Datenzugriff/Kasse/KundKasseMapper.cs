@@ -438,7 +438,7 @@ SELECT kund_mandant,
         protected override void _SetzeAktuelleFehlermeldungenFuer(KundKasse element)
         {
             // Each call replaces the error list rather than appending to it.
-            AktuelleFehlermeldungen =  new KundKassePruefung().Pruefe(element);
+            AktuelleFehlermeldungen = new KundKassePruefung().Pruefe(element);
         }
     }
 }
