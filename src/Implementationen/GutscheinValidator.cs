@@ -34,7 +34,7 @@ namespace Implementationen
 				// FehlerNummer.KeinFehler as the number.
 				return new FehlerObjekt("MandantNichtFestgelegt", _Resourcen["MandantNichtFestgelegt"], FehlerNummer.KeinFehler);
 			}
-			if (guts.guts_key_guta== 0)
+			if (guts.guts_key_guta == 0)
 			{
 				return new FehlerObjekt("GutscheinArtNichtFestgelegt", _Resourcen["GutscheinArtNichtFestgelegt"], FehlerNummer.KeinFehler);
 			}

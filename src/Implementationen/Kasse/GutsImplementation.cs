@@ -64,7 +64,7 @@ namespace Implementationen.Kasse
                 {
                     // Each voucher starts at status 0 with the full Wert as its created amount and
                     // the register's KassID as branch key, under the caller's Mandant.
-                    var gut = new Guts
+                    var gutschein = new Guts
                     {
                         guts_mandant = parameter.Mandant,
                         guts_betrag_erstellt = gutscheine.Wert,
@@ -80,20 +80,20 @@ namespace Implementationen.Kasse
                     // The number is the prefix followed by the decimal sequence number, e.g.
                     // Vorsatz "GS" and Startnummer 100 give GS100, GS101, and so on; it is not
                     // padded.
-                    var gutschein = gutscheine.Vorsatz + (gutscheine.Startnummer + i);
+                    var gutscheinNummer = gutscheine.Vorsatz + (gutscheine.Startnummer + i);
                     // One lookup per number; the first number already in the table stops the loop
                     // and leaves the whole batch unsaved.
-                    var vorhandeneGutscheine = Mapper.HoleAlleFuerFilter(parameter, new List<Filterkriterium> { _GutscheinNummerIstGleich(gutschein) });
+                    var vorhandeneGutscheine = Mapper.HoleAlleFuerFilter(parameter, new List<Filterkriterium> { _GutscheinNummerIstGleich(gutscheinNummer) });
                     if (vorhandeneGutscheine.Count > 0)
                     {
                         fehler = true;
-                        fehlermeldungen.Add(new Fehler { Fehlermeldung = $"Gutschein mit Nummer {gutschein} bereits vorhanden." });
+                        fehlermeldungen.Add(new Fehler { Fehlermeldung = $"Gutschein mit Nummer {gutscheinNummer} bereits vorhanden." });
                         break;
                     }
 
-                    gut.guts_nummer = gutschein;
-                    gut.Status = ElementStatus.Neu;
-                    neueGutscheine.Add(gut);
+                    gutschein.guts_nummer = gutscheinNummer;
+                    gutschein.Status = ElementStatus.Neu;
+                    neueGutscheine.Add(gutschein);
                 }
 
                 if (!fehler)
@@ -205,14 +205,13 @@ namespace Implementationen.Kasse
         /// </summary>
         private static Filterkriterium _GutscheinNummerIstGleich(string gutscheinNummer)
         {
-            var filterkriterium = new Filterkriterium
+            return new Filterkriterium
             {
                 Filtertyp = Filtertyp.String,
                 Operator = Operator.Gleich,
                 Tabellenfeld = "guts_nummer",
                 Wert = gutscheinNummer
             };
-            return filterkriterium;
         }
     }
 }

@@ -89,12 +89,11 @@ namespace Implementationen.Kasse
         /// </summary>
         private List<Filterkriterium> _ErstelleKundenFilterkriterien()
         {
-            var filterkriterien = new List<Filterkriterium>
+            return new List<Filterkriterium>
             {
                 Filterkriterium.FilterkriteriumFuer<KundKasse>(Filtertyp.String, Operator.Gleich, k => k.kund_key_kund, _KeyKund),
                 Filterkriterium.FilterkriteriumFuer<KundKasse>(Filtertyp.String, Operator.Gleich, k => k.kund_mandant, _Mandant)
             };
-            return filterkriterien;
         }
 
         private List<AdreKasse> _HoleAdressen()
@@ -110,12 +109,11 @@ namespace Implementationen.Kasse
 
         private List<Filterkriterium> _ErstelleAdressenFilterkriterien()
         {
-            var filterkriterien = new List<Filterkriterium>
+            return new List<Filterkriterium>
             {
                 Filterkriterium.FilterkriteriumFuer<AdreKasse>(Filtertyp.String, Operator.Gleich, k => k.adre_mandant, _Mandant),
                 Filterkriterium.FilterkriteriumFuer<AdreKasse>(Filtertyp.String, Operator.Gleich, a => a.adre_key_adre, _KeyKund)
             };
-            return filterkriterien;
         }
 
         private IList<KdapKasse> _HoleAnsprechpartner()
@@ -134,14 +132,13 @@ namespace Implementationen.Kasse
         /// </summary>
         private IList<Filterkriterium> _ErstelleAnsprechpartnerFilterkriterien()
         {
-            var filterkriterien = new List<Filterkriterium>
+            return new List<Filterkriterium>
             {
                 Filterkriterium.FilterkriteriumFuer<KdapKasse>(Filtertyp.String, Operator.Gleich, k => k.kdap_mandant, _Mandant),
                 Filterkriterium.FilterkriteriumFuer<KdapKasse>(Filtertyp.String, Operator.Gleich, k => k.kdap_key_kund, _KeyKund),
                 Filterkriterium.FilterkriteriumFuer<KdapKasse>(Filtertyp.String, Operator.IstNull, k => k.kdap_deleditor, string.Empty),
                 Filterkriterium.FilterkriteriumFuer<KdapKasse>(Filtertyp.String, Operator.IstNull, k => k.kdap_deldat, string.Empty)
             };
-            return filterkriterien;
         }
 
         /// <summary>

@@ -239,22 +239,22 @@ namespace Implementationen.Kasse
             Wert = filterKeyListe
          };
 
-               // The editor's own rows are not restricted by PC name; only the user-0 branch
-               // requires an empty PC name.
-               Filterkriterium useridFilter1 = new Filterkriterium
+         // The editor's own rows are not restricted by PC name; only the user-0 branch
+         // requires an empty PC name.
+         Filterkriterium useridEditorFilter = new Filterkriterium
          {
             Filtertyp = Filtertyp.Normal,
             Tabellenfeld = "opti_userid",
             Operator = Operator.Gleich,
             Wert = serverParameter.Editor
          };
-         Filterkriterium useridFilter = new Filterkriterium
+         Filterkriterium useridEditorUndFilter = new Filterkriterium
          {
             Filtertyp = Filtertyp.Und,
-            FilterListe = new List<Filterkriterium> { useridFilter1 }
+            FilterListe = new List<Filterkriterium> { useridEditorFilter }
          };
 
-         Filterkriterium useridFilter2 = new Filterkriterium
+         Filterkriterium userid0Filter = new Filterkriterium
          {
             Filtertyp = Filtertyp.Normal,
             Tabellenfeld = "opti_userid",
@@ -269,22 +269,20 @@ namespace Implementationen.Kasse
             Operator = Operator.Gleich,
             Wert = String.Empty
          };
-         Filterkriterium useridUndPcNamenFilter  = new Filterkriterium
+         Filterkriterium useridUndPcNamenFilter = new Filterkriterium
          {
             Filtertyp = Filtertyp.Und,
-            FilterListe = new List<Filterkriterium> { useridFilter2, pcNameFilter }
+            FilterListe = new List<Filterkriterium> { userid0Filter, pcNameFilter }
          };
 
          // No Filtertyp is set here, unlike the Und groups, so the two subgroups are joined by the
          // default combination.
          Filterkriterium useridUndPcNamenODERFilter = new Filterkriterium
          {
-            FilterListe = new List<Filterkriterium> { useridFilter, useridUndPcNamenFilter }
+            FilterListe = new List<Filterkriterium> { useridEditorUndFilter, useridUndPcNamenFilter }
          };
 
-         var filterAndList = new List<Filterkriterium> { optionFilter, useridUndPcNamenODERFilter };
-
-         return filterAndList;
+         return new List<Filterkriterium> { optionFilter, useridUndPcNamenODERFilter };
       }
 
       /// <summary>
@@ -377,8 +375,7 @@ namespace Implementationen.Kasse
       {
          // Looks up all rows of this option number for the client, ordered by userid and then
          // pcname.
-         var serverParameter1 = serverParameter;
-         var optionsListe = Mapper.HoleFuerOption(serverParameter1, optionsNummer);
+         var optionsListe = Mapper.HoleFuerOption(serverParameter, optionsNummer);
 
          if (_SindKeineOptionenVorhanden(optionsListe))
          {
@@ -389,7 +386,7 @@ namespace Implementationen.Kasse
          // The loops return on their first match.
          foreach (var option in optionsListe.Where(option => _IstDieOptionFuerDenUser(serverParameter.Editor, option)))
          {
-            return  _WandleDenWertDerOptionUndGibIhnZurueck<T1>(option);
+            return _WandleDenWertDerOptionUndGibIhnZurueck<T1>(option);
          }
 
          foreach (var option in optionsListe.Where(_IstDieOptionFuerDenUser0))
@@ -501,10 +498,8 @@ namespace Implementationen.Kasse
          return _GespeicherteOptionen == null || !_GespeicherteOptionen.Any();
       }
 
-      private FehlerObjekt _LegeNeueOptionAn(OptiKasse option)
+      private FehlerObjekt _LegeNeueOptionAn(OptiKasse element)
       {
-         var element = (OptiKasse)option;
-
          // Validation only guards the insert path; updates go straight to base.Speichere.
          if (!element.IstGueltig())
          {
@@ -520,7 +515,7 @@ namespace Implementationen.Kasse
       private void _SpeichereParameter(ServerParameter serverParameter, OptiKasse option)
       {
          _ServerParameter = serverParameter;
-         _ZuSpeicherndeOption = (OptiKasse) option;
+         _ZuSpeicherndeOption = option;
       }
 
       private OptiKasse _ErmittleOptionFuerUser(short userId)

@@ -49,7 +49,8 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
         {
             if (_IstDieDbVerschluesselt(serverParameter, dbZugriff))
                 return new KabzEncMapper();
-            return new KabzMapper();}
+            return new KabzMapper();
+        }
 
         private static object _ErzeugeAdreKasseMapper(ServerParameter serverParameter, IDbZugriff dbZugriff)
         {
@@ -82,11 +83,11 @@ namespace ElvoNex.Kasse.Basis.Datenzugriff
             {
                 if (!_DbVerschluesselt.HasValue)
                 {
-                    var imp = new OptiKasseImplementation();
-                    imp.InitialisiereImplementation(dbZugriff);
+                    var optiKasseImplementation = new OptiKasseImplementation();
+                    optiKasseImplementation.InitialisiereImplementation(dbZugriff);
                     // The option is always read for Mandant 1, whatever Mandant the caller has; the
                     // caller's serverParameter stays as it is.
-                    _DbVerschluesselt = imp.HoleBoolWertMitDefault(new ServerParameter { Mandant = 1, Editor = serverParameter.Editor, UserId = serverParameter.UserId }, 5010, false);
+                    _DbVerschluesselt = optiKasseImplementation.HoleBoolWertMitDefault(new ServerParameter { Mandant = 1, Editor = serverParameter.Editor, UserId = serverParameter.UserId }, 5010, false);
                 }
                 return (bool)_DbVerschluesselt;
             }
