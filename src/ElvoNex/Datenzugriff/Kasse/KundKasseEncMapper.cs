@@ -122,7 +122,7 @@ namespace ElvoNex.Datenzugriff.Kasse
             // encrypts the bytes of the input type, and the decrypting selects cast back to
             // CHAR/VARCHAR, which matches single-byte text. Sizes 12, 21 and 16 correspond to the
             // lengths in those casts.
-            IDataParameter[] parameter =
+            return new IDataParameter[]
                 {
                     Abfragen.ErzeugeParameter("@KundMandant", element.kund_mandant),
                     Abfragen.ErzeugeParameter("@KundKeyKund", element.kund_key_kund),
@@ -158,8 +158,6 @@ namespace ElvoNex.Datenzugriff.Kasse
                     Abfragen.ErzeugeParameter("@KundNoMailing", element.kund_no_mailing),
                     Abfragen.ErzeugeParameter("@KundKeyFili", element.kund_key_fili)
                 };
-
-            return parameter;
         }
     }
 }

@@ -376,7 +376,7 @@ SELECT kund_mandant,
         {
             // The parameter names must match the names used in the insert and update statements,
             // including those substituted into the four slots.
-            IDataParameter[] parameter =
+            return new IDataParameter[]
                 {
                     Abfragen.ErzeugeParameter("@KundMandant", element.kund_mandant),
                     Abfragen.ErzeugeParameter("@KundKeyKund", element.kund_key_kund),
@@ -412,8 +412,6 @@ SELECT kund_mandant,
                     Abfragen.ErzeugeParameter("@KundNoMailing", element.kund_no_mailing),
                     Abfragen.ErzeugeParameter("@KundKeyFili", element.kund_key_fili)
                 };
-
-            return parameter;
         }
 
         /// <summary>
@@ -422,13 +420,11 @@ SELECT kund_mandant,
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(KundKasse element)
         {
             // Only the two key columns are bound, matching the WHERE clause of _SqlDelete.
-            IDataParameter[] parameter =
+            return new IDataParameter[]
                 {
                     Abfragen.ErzeugeParameter("@KundMandant", element.kund_mandant),
                     Abfragen.ErzeugeParameter("@KundKeyKund", element.kund_key_kund)
                 };
-
-            return parameter;
         }
 
         /// <summary>
